@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// BannerDisplay is read only once, in Start, and only the value 1 is checked.
+/// </summary>
+public class BannerHandler : MonoBehaviour
+{
+    public int BannerDisplay;
+
+    void Start()
+    {
+        if (BannerDisplay == 1)
+        {
+        }
+    }
+}
