@@ -12,6 +12,7 @@ public class AeroplaneUserControl2Axis : MonoBehaviour
 
 	private bool tilte_up_flag;
 	public bool auto_mode;
+	private float start_height;
 
 	public float maxRollAngle = 80;
 	public float maxPitchAngle = 80;
@@ -42,6 +43,9 @@ public class AeroplaneUserControl2Axis : MonoBehaviour
 		}
 
 		GlovalScripts.gv_auto_mode_flag=false;
+		// The plane is airborne (riRuck) once it climbs above the height it starts at.
+		start_height = transform.position.y;
+		GlovalScripts.riRuck_falg = false;
 
 
 	}
@@ -110,6 +114,8 @@ public class AeroplaneUserControl2Axis : MonoBehaviour
 		
 		
 		GlovalScripts.player_height_val =  transform.position.y;
+		GlovalScripts.player_pos = transform.position;
+		if (transform.position.y > start_height) GlovalScripts.riRuck_falg = true;
 
 		bool flag;
 		flag=true;

@@ -11,6 +11,7 @@ public class BannerHandler : MonoBehaviour
     {
         if (BannerDisplay == 1)
         {
+            ConsoliAds.Instance.ShowBanner(0);
         }
     }
 }

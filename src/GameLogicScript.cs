@@ -397,7 +397,7 @@ public class GameLogicScript : MonoBehaviour {
             {
                 RenderSettings.skybox = begin_day_sky;
             }
-            else if (GlovalScripts.gv_level_Index == 6 || GlovalScripts.gv_level_Index == 7)
+            else if (GlovalScripts.gv_level_Index == 6)
             {
                 RenderSettings.skybox = cloud_sky;
 
@@ -1012,6 +1012,7 @@ public class GameLogicScript : MonoBehaviour {
             }
 
         }
+        levelTime = levelTime - Time.deltaTime;
         // Only stage 0 mission 6 and stage 1 mission 1 use levelTime to decide success. Once
         // raised, the flag is set again every frame.
         if (GlovalScripts.gv_stage_val == 0)

@@ -6,7 +6,7 @@ public class SpeedMachine:MonoBehaviour {
 
 	public Slider speed_slider;				// 速度ゲージ
 	public Text speed_label;				// 速度ゲージラベル	
-	private int speed;						// 速度
+	private float speed;						// 速度
 	private float height_val;
 
 	//	▽	初期化処理　--------------------------------------
@@ -21,7 +21,7 @@ public class SpeedMachine:MonoBehaviour {
 		// Eases y toward value*200-100, so 0.5 targets 0; x and z stay 85 and 0.
 		transform.localPosition = new Vector3 (85, Mathf.Lerp(transform.localPosition.y, speed_slider.value * 200 - 100, Time.deltaTime * 0.1f), 0);
 		// A slider value of 0.5 targets 150 m/s.
-		speed = Mathf.FloorToInt (Mathf.Lerp(speed, speed_slider.value*300, Time.deltaTime * 0.3f));
-		speed_label.text = speed.ToString ( ) + "m/s";		
+		speed = Mathf.Lerp(speed, speed_slider.value*300, Time.deltaTime * 0.3f);
+		speed_label.text = Mathf.FloorToInt (speed).ToString ( ) + "m/s";		
 	}
 }
