@@ -177,7 +177,7 @@ namespace UnityEngine
             {
                 if (!routines.Contains(routine) || routine.frame == Time.frameCount || Time.time < routine.resumeAt) continue;
                 routines.Remove(routine);
-                if (routine.owner.on) Run(routine.owner, routine.body);
+                Run(routine.owner, routine.body);
             }
         }
 
