@@ -216,7 +216,7 @@ public class MenuGUIManager : MonoBehaviour {
         {
             loadingBar.fillAmount = ao.progress;
 
-            if (ao.progress == 0.98f)
+            if (ao.progress == 0.90f)
             {
                 ao.allowSceneActivation = true;
             }

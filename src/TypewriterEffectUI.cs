@@ -25,6 +25,12 @@ public class TypewriterEffectUI : MonoBehaviour {
         StartCoroutine(AnimateText());
     }
 
+    // Puts the whole text back, so typing cut short starts over from it when the object is enabled again.
+    void OnDisable()
+    {
+        textBox.text = goatText;
+    }
+
     //I never liked Iterators I avoid them they are kind of hard to learn from thinking in code terms but for our purpose of animating text it works just fine.
     IEnumerator AnimateText()
     {

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine), which cannot run here. It is not the engine: it holds
 // only the types and members that the game's scripts call, and the lifecycle Unity gives them
-// (Awake, OnEnable, Start, FixedUpdate, Update, coroutines and asynchronous scene loading).
+// (Awake, OnEnable, OnDisable, Start, FixedUpdate, Update, coroutines and asynchronous scene loading).
 // Host is the stand-in's own: it is not Unity's, and only a host calls it.
 using System;
 using System.Collections;
@@ -205,10 +205,14 @@ namespace UnityEngine
                 if (child.gameObject.activeSelf) Wake(child.gameObject);
         }
 
-        // Coroutines end with their object, as in Unity when it is turned off.
+        // Coroutines end with their object, and OnDisable runs, as in Unity when it is turned off.
         internal static void Sleep(GameObject target)
         {
-            foreach (MonoBehaviour behaviour in target.components.OfType<MonoBehaviour>()) behaviour.on = false;
+            foreach (MonoBehaviour behaviour in target.components.OfType<MonoBehaviour>().Where(b => b.on))
+            {
+                behaviour.on = false;
+                behaviour.Call("OnDisable");
+            }
             routines.RemoveAll(r => r.owner.gameObject == target);
             foreach (Transform child in target.transform.children) Sleep(child.gameObject);
         }
