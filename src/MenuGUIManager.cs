@@ -195,10 +195,10 @@ public class MenuGUIManager : MonoBehaviour {
     //FUNCTION USED TO UPDATE SOUND IMAGES
     void UpdateButton()
     {
-        // isPlaying is true at Volume 0, which shows soundOff and hides soundOn.
-        bool isPlaying = PlayerPrefs.GetInt("Volume", 1) == 0;
-        soundOn.SetActive(!isPlaying);
-        soundOff.SetActive(isPlaying);
+        // isMuted is true at Volume 0, which shows soundOff and hides soundOn.
+        bool isMuted = PlayerPrefs.GetInt("Volume", 1) == 0;
+        soundOn.SetActive(!isMuted);
+        soundOff.SetActive(isMuted);
     }
 
 
@@ -229,11 +229,11 @@ public class MenuGUIManager : MonoBehaviour {
     /// <summary>
     /// Loads by build index, while the string overload loads by scene name.
     /// </summary>
-    IEnumerator LoadlevelWithRealProgress(int levelName)
+    IEnumerator LoadlevelWithRealProgress(int levelIndex)
     {
         yield return new WaitForSeconds(1f);
 
-        ao = SceneManager.LoadSceneAsync(levelName);
+        ao = SceneManager.LoadSceneAsync(levelIndex);
         // Holding activation keeps progress at 0.9 and isDone false until activation is allowed.
         ao.allowSceneActivation = false;
 
