@@ -6,11 +6,11 @@ public class joyRotationSkillScript:MonoBehaviour {
 
 
 	private float lpos_x;
-	private float rot_X;
+	private float rot_Z;
 	private float lpos_z=6f;
 	private float skill_val=1f;	
-	private float drag_Lf_Value;
-	private float drag_Rt_Value;
+	private float drag_Start_Value;
+	private float drag_End_Value;
 	private bool first_flag;
 	public UnityEngine.UI.Image skill_sprite;
 	private bool minuse_flag;
@@ -27,14 +27,14 @@ public class joyRotationSkillScript:MonoBehaviour {
 	/// Records the swipe's start x; Skill_Drag_Out_Func compares its end x against this value.
 	/// </summary>
 	public void Skill_Drag_Int_Func ( ) {
-		drag_Lf_Value = CF2Input.mousePosition.x;
+		drag_Start_Value = CF2Input.mousePosition.x;
 	}
 
 	public void Skill_Drag_Out_Func ( ) {
-		drag_Rt_Value = CF2Input.mousePosition.x;
+		drag_End_Value = CF2Input.mousePosition.x;
 		if (!GlovalScripts.ChangRuck_Aular_flag) {
 			// A rightward swipe swings right; an equal or leftward end x swings left.
-			if (drag_Lf_Value < drag_Rt_Value) {
+			if (drag_Start_Value < drag_End_Value) {
 				if (!minuse_flag) {
 					GlovalScripts.rot_skill_LR_flag = true;
 					GlovalScripts.first_flag = true;
@@ -70,11 +70,11 @@ public class joyRotationSkillScript:MonoBehaviour {
 						// Swing-out phase: x heads to 30, z to 40 and z rotation to 400 degrees.
 						lpos_x = Mathf.Lerp (lpos_x, 30, Time.deltaTime * 2f);
 						lpos_z = Mathf.Lerp (lpos_z, 40, Time.deltaTime * 2f);
-						rot_X = Mathf.Lerp (rot_X, 400, Time.deltaTime * 2f);
+						rot_Z = Mathf.Lerp (rot_Z, 400, Time.deltaTime * 2f);
 					} else {
 						lpos_x = Mathf.Lerp (lpos_x, 0, Time.deltaTime * 5f);
 						lpos_z = Mathf.Lerp (lpos_z, 6, Time.deltaTime * 5f);
-						rot_X = Mathf.Lerp (rot_X, 0, Time.deltaTime * 4f);
+						rot_Z = Mathf.Lerp (rot_Z, 0, Time.deltaTime * 4f);
 					}
 					// Lerp never reaches 40, so passing 38 switches to the return phase.
 					if (lpos_z > 38) {
@@ -84,11 +84,11 @@ public class joyRotationSkillScript:MonoBehaviour {
 					if (GlovalScripts.first_flag) {
 						lpos_x = Mathf.Lerp (lpos_x, -30, Time.deltaTime * 2f);
 						lpos_z = Mathf.Lerp (lpos_z, 40, Time.deltaTime * 2f);
-						rot_X = Mathf.Lerp (rot_X, -400, Time.deltaTime * 2f);
+						rot_Z = Mathf.Lerp (rot_Z, -400, Time.deltaTime * 2f);
 					} else {
 						lpos_x = Mathf.Lerp (lpos_x, 0, Time.deltaTime * 5f);
 						lpos_z = Mathf.Lerp (lpos_z, 6, Time.deltaTime * 5f);
-						rot_X = Mathf.Lerp (rot_X, 0, Time.deltaTime * 4f);
+						rot_Z = Mathf.Lerp (rot_Z, 0, Time.deltaTime * 4f);
 					}
 					if (lpos_z > 38) {
 						GlovalScripts.first_flag = false;
@@ -96,7 +96,7 @@ public class joyRotationSkillScript:MonoBehaviour {
 				}
 				// Only x and z move; y and the other two angles keep their current values.
 				transform.localPosition = new Vector3 (lpos_x, transform.localPosition.y, lpos_z);
-				transform.localRotation = Quaternion.Euler (transform.localEulerAngles.x, transform.localEulerAngles.y, rot_X);
+				transform.localRotation = Quaternion.Euler (transform.localEulerAngles.x, transform.localEulerAngles.y, rot_Z);
 			}
 		}
 	}
