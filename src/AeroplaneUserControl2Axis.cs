@@ -43,9 +43,9 @@ public class AeroplaneUserControl2Axis : MonoBehaviour
 		}
 
 		GlovalScripts.gv_auto_mode_flag=false;
-		// The plane is airborne (riRuck) once it climbs above the height it starts at.
+		// The plane has taken off once it climbs above the height it starts at.
 		start_height = transform.position.y;
-		GlovalScripts.riRuck_falg = false;
+		GlovalScripts.takeoff_flag = false;
 
 
 	}
@@ -115,7 +115,7 @@ public class AeroplaneUserControl2Axis : MonoBehaviour
 		
 		GlovalScripts.player_height_val =  transform.position.y;
 		GlovalScripts.player_pos = transform.position;
-		if (transform.position.y > start_height) GlovalScripts.riRuck_falg = true;
+		if (transform.position.y > start_height) GlovalScripts.takeoff_flag = true;
 
 		bool flag;
 		flag=true;

@@ -887,19 +887,19 @@ public class GameLogicScript : MonoBehaviour {
     {
         // The button is only ever shown here. Once the flag is set, it stays visible for the rest
         // of the scene even if the flag clears.
-        if (GlovalScripts.riRuck_falg)
+        if (GlovalScripts.takeoff_flag)
         {
             right_button.gameObject.SetActive(true);
         }
         // This runs every frame while the flag holds, so it replaces the briefing text, and any
         // later write to the label is overwritten.
-        if (GlovalScripts.chang_keyi_flag)
+        if (GlovalScripts.return_base_flag)
         {
             brifing_label.text = " Mission Accomplished!\n Return to the Air Base !";
         }
-        // once_bool_flag limits this to the first frame chang_keyi_flag is seen. Without it,
+        // once_bool_flag limits this to the first frame return_base_flag is seen. Without it,
         // b_time would be reset to 8 every frame and the landing countdown would never finish.
-        if (GlovalScripts.chang_keyi_flag && !once_bool_flag)
+        if (GlovalScripts.return_base_flag && !once_bool_flag)
         {
             land_flag = true;
             once_bool_flag = true;
@@ -924,7 +924,7 @@ public class GameLogicScript : MonoBehaviour {
 
         // Swaps the two ussa objects every frame while the flag holds. Neither object is restored
         // if the flag clears.
-        if (GlovalScripts.chang_keyi_flag)
+        if (GlovalScripts.return_base_flag)
         {
             ussa_riruck.gameObject.SetActive(false);
             ussa_chang.gameObject.SetActive(true);
@@ -1021,7 +1021,7 @@ public class GameLogicScript : MonoBehaviour {
             {
                 if (levelTime < 0)
                 {
-                    GlovalScripts.Chang_Level_Succese_flag = true;
+                    GlovalScripts.level_success_flag = true;
                 }
             }
         }
@@ -1031,7 +1031,7 @@ public class GameLogicScript : MonoBehaviour {
             {
                 if (levelTime < 0)
                 {
-                    GlovalScripts.Chang_Level_Succese_flag = true;
+                    GlovalScripts.level_success_flag = true;
                 }
             }
         }

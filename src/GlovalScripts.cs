@@ -17,9 +17,9 @@ public class GlovalScripts
 	public static bool time_dead_flag;
 	public static bool start_brifing_flag;
 	public static bool brifing_end_flag;
-	public static bool riRuck_falg;
-	public static bool chang_keyi_flag;
-	public static bool Chang_Level_Succese_flag;
+	public static bool takeoff_flag;
+	public static bool return_base_flag;
+	public static bool level_success_flag;
 	public static bool bomb_Instance_flag;
 	public static bool rocket_Instance_flag;
 	public static bool ChangRuck_Aular_flag;

@@ -64,7 +64,7 @@ public class joyRotationSkillScript:MonoBehaviour {
 		}
 		
 		if (GlovalScripts.skill_rot_start_flag) {
-			if (GlovalScripts.riRuck_falg) {
+			if (GlovalScripts.takeoff_flag) {
 				if (GlovalScripts.rot_skill_LR_flag) {
 					if (GlovalScripts.first_flag) {
 						// Swing-out phase: x heads to 30, z to 40 and z rotation to 400 degrees.

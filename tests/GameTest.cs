@@ -16,8 +16,8 @@ public abstract class GameTest : IDisposable
 	{
 		Console.SetOut(output);
 		GlovalScripts.gv_stage_val = 0;
-		GlovalScripts.chang_keyi_flag = false;
-		GlovalScripts.Chang_Level_Succese_flag = false;
+		GlovalScripts.return_base_flag = false;
+		GlovalScripts.level_success_flag = false;
 		GlovalScripts.skill_rot_start_flag = false;
 		Program.Run("stick 0 0");
 		Program.Boot(null);

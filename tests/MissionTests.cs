@@ -149,9 +149,9 @@ public class MissionTests : GameTest
 	{
 		Mission(stage, level);
 		Do("wait 599");
-		Assert.False(GlovalScripts.Chang_Level_Succese_flag);
+		Assert.False(GlovalScripts.level_success_flag);
 		Do("wait 2");
-		Assert.Equal(timed, GlovalScripts.Chang_Level_Succese_flag);
+		Assert.Equal(timed, GlovalScripts.level_success_flag);
 	}
 
 	[Fact]
@@ -159,7 +159,7 @@ public class MissionTests : GameTest
 	{
 		Mission(0, 2);
 		Do("click Skip");
-		GlovalScripts.chang_keyi_flag = true;
+		GlovalScripts.return_base_flag = true;
 		Do("wait 0.1");
 		Assert.Equal(" Mission Accomplished!\n Return to the Air Base !", TextOf("BriefingText"));
 		Assert.True(Shown("LandingBase"));
