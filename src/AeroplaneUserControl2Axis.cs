@@ -52,18 +52,6 @@ public class AeroplaneUserControl2Axis : MonoBehaviour
 
 	private void FixedUpdate()
 	{
-
-
-		if(PlayerPrefs.GetInt("Controls")==0){ //Tilt
-
-			Vector3 a = Input.acceleration - initaccval;
-			
-		}
-		else if(PlayerPrefs.GetInt("Controls")==1){ //Touch
-			Vector3 a = new Vector3(ControlFreak2.CF2Input.GetAxis("Horizontal"),ControlFreak2.CF2Input.GetAxis("Vertical"),0);
-			
-		}
-
 		accel.text = initaccval.ToString();
 		
 		
